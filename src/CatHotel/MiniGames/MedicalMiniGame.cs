@@ -1,0 +1,17 @@
+namespace CatHotel.MiniGames
+{
+	public enum MedicalMiniGameType
+	{
+		CheckIn,
+		Treatment,
+		Tutorial
+	}
+
+	public enum MiniGameMedicalState
+	{
+		None,
+		CheckIn,
+		Treating,
+		Complete
+	}
+}

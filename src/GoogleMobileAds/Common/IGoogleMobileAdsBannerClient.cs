@@ -1,0 +1,21 @@
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+	/// <summary>
+	/// Platform banner client: create the view first, then load, show or hide it; destroy releases
+	/// it.
+	/// </summary>
+	internal interface IGoogleMobileAdsBannerClient
+	{
+		void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+
+		void LoadAd(AdRequest request);
+
+		void ShowBannerView();
+
+		void HideBannerView();
+
+		void DestroyBannerView();
+	}
+}

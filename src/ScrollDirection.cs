@@ -1,0 +1,9 @@
+/// <summary>
+/// The direction a grid scrolls in.
+/// </summary>
+public enum ScrollDirection {
+	Up,
+	Down,
+	Left,
+	Right
+}
