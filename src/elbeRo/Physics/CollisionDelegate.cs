@@ -42,7 +42,7 @@ namespace elbeRo.Physics
             // Skips the layer and tag checks when nobody is subscribed.
             if (CollisionEnter != null)
             {
-                if ((useLayer && LayerMaskUtils.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
+                if ((useLayer && LayerMaskExtension.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
                     (useTag && collison.gameObject.CompareTag(targetTag)))
                 {
                     CollisionEnter(collison);
@@ -54,7 +54,7 @@ namespace elbeRo.Physics
         {
             if (CollisionExit != null)
             {
-                if ((useLayer && LayerMaskUtils.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
+                if ((useLayer && LayerMaskExtension.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
                     (useTag && collison.gameObject.CompareTag(targetTag)))
                 {
                     CollisionExit(collison);
@@ -69,7 +69,7 @@ namespace elbeRo.Physics
         {
             if (CollisionStay != null)
             {
-                if ((useLayer && LayerMaskUtils.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
+                if ((useLayer && LayerMaskExtension.ContainsLayer(targetLayerMask, collison.gameObject.layer)) ||
                     (useTag && collison.gameObject.CompareTag(targetTag)))
                 {
                     CollisionStay(collison);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using elbeRo.Pool;
 
 #region Achievements + Leaderboard Challenges
 

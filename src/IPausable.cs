@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks what the game's pause reaches.
+/// </summary>
+public interface IPausable
+{
+}

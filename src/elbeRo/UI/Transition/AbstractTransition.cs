@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace elbeRo.UI.Transition
+{
+	/// <summary>
+	/// A transition a UI container plays.
+	/// </summary>
+	public abstract class AbstractTransition : MonoBehaviour
+	{
+	}
+}
