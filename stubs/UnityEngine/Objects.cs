@@ -18,6 +18,14 @@ namespace UnityEngine
 
 		internal virtual void OnDestroyed() { destroyed = true; }
 
+		/// <summary>
+		/// The first behaviour of the type in the scene; inactive ones only when asked.
+		/// </summary>
+		public static Object FindObjectOfType( Type type, bool includeInactive = false )
+		{
+			return EngineLoop.behaviours.Find( b => type.IsInstanceOfType( b ) && b && ( includeInactive || b.gameObject.activeInHierarchy ) );
+		}
+
 		static bool IsNull( Object o ) { return (object)o == null || o.destroyed; }
 
 		public static bool operator ==( Object a, Object b )

@@ -5,7 +5,6 @@ using UnityEngine;
 
 using elbeRo.UI.Menu;
 
-using CatHotel.Actors;
 using CatHotel.GlobalQuests;
 using CatHotel.Managers;
 using CatHotel.UI;

@@ -1,13 +1,9 @@
-using elbeRo.Tutorial;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using CatHotel.UI;
 using elbeRo.UI.Menu;
-using CatHotel.Ingame.Audio;
-using CatHotel.Tutorial;
 
 namespace CatHotel.MiniGames
 {
@@ -199,7 +195,7 @@ namespace CatHotel.MiniGames
 				{
 					// The play state goes back to Selection only after the menu is active again,
 					// so the menu receives the state change.
-					MenuManager.Instance.ActivateMenu( "MiniGamePlay", deactivationType: MenuDeactivationType.Deactivate );
+					MenuManager.Instance.ActivateMenu( "MiniGamePlay", deactivationType: elbeRo.UI.Menu.MenuDeactivationType.Deactivate );
 					SetPlayState( MiniGamePlayState.Selection );
 				} );
 			}, animate: true );
@@ -211,7 +207,7 @@ namespace CatHotel.MiniGames
 			{
 				UIToolSelection.Instance.Category = ToolSelectionCategory.Teaser;
 				UIToolSelection.Instance.PreviousMenuName = "MiniGamePlay";
-				MenuManager.Instance.ActivateMenu( "ToolSelection", deactivationType: MenuDeactivationType.Deactivate );
+				MenuManager.Instance.ActivateMenu( "ToolSelection", deactivationType: elbeRo.UI.Menu.MenuDeactivationType.Deactivate );
 				if ( subgoalSucceededAudio )
 					AudioManager.Play( subgoalSucceededAudio );
 			}
@@ -336,7 +332,7 @@ namespace CatHotel.MiniGames
 
 		protected override IEnumerator StartSequence( Action onCompleted )
 		{
-			MenuManager.Instance.ActivateMenu( "MiniGamePlay", deactivationType: MenuDeactivationType.Deactivate );
+			MenuManager.Instance.ActivateMenu( "MiniGamePlay", deactivationType: elbeRo.UI.Menu.MenuDeactivationType.Deactivate );
 
 			bool wait = true;
 			// The menu opens first, and completion waits until the cat has turned to face the main

@@ -8,6 +8,7 @@ namespace CatHotel.MiniGames
 	[Flags]
 	public enum MiniGameStartError
 	{
+		None = 0,
 		ToTired = 1,
 		CanNotBeTransit = 2
 	}
