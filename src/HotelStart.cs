@@ -12,13 +12,18 @@ namespace CatHotel
 	/// </summary>
 	public static class HotelStart
 	{
-		static T Add<T>( string name, Transform parent = null, float x = 0f, float y = 0f, float z = 0f, float yaw = 0f ) where T : Component
+		static Transform Node( string name, Transform parent = null, float x = 0f, float y = 0f, float z = 0f, float yaw = 0f )
 		{
-			var go = new GameObject( name );
-			go.transform.SetParent( parent );
-			go.transform.position = new Vector3( x, y, z );
-			go.transform.rotation = Quaternion.Euler( 0f, yaw, 0f );
-			return typeof( T ) == typeof( Transform ) ? (T)(Component)go.transform : go.AddComponent<T>();
+			Transform node = new GameObject( name ).transform;
+			node.SetParent( parent );
+			node.position = new Vector3( x, y, z );
+			node.rotation = Quaternion.Euler( 0f, yaw, 0f );
+			return node;
+		}
+
+		static T Add<T>( string name, Transform parent = null, float x = 0f, float y = 0f, float z = 0f ) where T : Component
+		{
+			return Node( name, parent, x, y, z ).gameObject.AddComponent<T>();
 		}
 
 		static Camera RoomCamera( string name, Transform room, float x, float z, float fov )
@@ -59,22 +64,22 @@ namespace CatHotel
 
 			var decoration = Add<DecorationManager>( "DecorationManager" );
 			Playroom play = decoration.Playroom = Add<Playroom>( "Playroom", null, 20f );
-			play.overviewDecoration = Add<Transform>( "OverviewDecoration", play.transform, 20f ).gameObject;
-			play.CatAttachNode = Add<Transform>( "CatAttachNode", play.transform, 20f, 0f, 0f, 180f );
+			play.overviewDecoration = Node( "OverviewDecoration", play.transform, 20f ).gameObject;
+			play.CatAttachNode = Node( "CatAttachNode", play.transform, 20f, 0f, 0f, 180f );
 			play.RoomCamera = RoomCamera( "RoomCamera", play.transform, 20f, 0f, 50f );
 			play.TeaserCamera = RoomCamera( "TeaserCamera", play.transform, 25f, 5f, 40f );
-			play.CatAttachNodeTeaser = Add<Transform>( "CatAttachNodeTeaser", play.transform, 25f, 0f, 5f, 180f );
+			play.CatAttachNodeTeaser = Node( "CatAttachNodeTeaser", play.transform, 25f, 0f, 5f, 180f );
 			play.LaserpointerCamera = RoomCamera( "LaserpointerCamera", play.transform, 15f, 5f, 40f );
-			play.CatAttachNodeLaserpointer = Add<Transform>( "CatAttachNodeLaserpointer", play.transform, 15f, 0f, 5f, 180f );
+			play.CatAttachNodeLaserpointer = Node( "CatAttachNodeLaserpointer", play.transform, 15f, 0f, 5f, 180f );
 			play.SmasherCamera = RoomCamera( "SmasherCamera", play.transform, 20f, 10f, 40f );
-			play.CatAttachNodeSmasher = Add<Transform>( "CatAttachNodeSmasher", play.transform, 20f, 0f, 10f, 180f );
+			play.CatAttachNodeSmasher = Node( "CatAttachNodeSmasher", play.transform, 20f, 0f, 10f, 180f );
 			Medicalroom medical = decoration.Medicalroom = Add<Medicalroom>( "Medicalroom", null, -20f );
-			medical.CatAttachNode = Add<Transform>( "CatAttachNode", medical.transform, -20f, 0f, 0f, 180f );
+			medical.CatAttachNode = Node( "CatAttachNode", medical.transform, -20f, 0f, 0f, 180f );
 			medical.Camera = RoomCamera( "Camera", medical.transform, -20f, 0f, 45f );
-			medical.CatTutorialNodes = new[] { Add<Transform>( "CatTutorialNode1", medical.transform, -21f ), Add<Transform>( "CatTutorialNode2", medical.transform, -19f ) };
+			medical.CatTutorialNodes = new[] { Node( "CatTutorialNode1", medical.transform, -21f ), Node( "CatTutorialNode2", medical.transform, -19f ) };
 
 			CatBox box = Add<CatBox>( "CatBox1", null, 0f, 0f, 5f );
-			box.DefaultCatPosition = Add<Transform>( "DefaultCatPosition", box.transform, 0f, 0f, 5f, 180f );
+			box.DefaultCatPosition = Node( "DefaultCatPosition", box.transform, 0f, 0f, 5f, 180f );
 			CatAgent cat = box.Cat = Add<CatAgent>( "Cat" );
 			cat.Record = new CatRecord();
 			cat.CatBox = box;
@@ -86,13 +91,13 @@ namespace CatHotel
 
 			var menus = Add<MenuManager>( "MenuManager" );
 			var playMenu = AddMenu<UIMiniGamePlay>( menus, "MiniGamePlay" );
-			playMenu.selection = Add<Transform>( "Selection", playMenu.transform ).gameObject;
+			playMenu.selection = Node( "Selection", playMenu.transform ).gameObject;
 			AddMenu<UIToolSelection>( menus, "ToolSelection" );
 			AddMenu<UIMiniGamePet>( menus, "MiniGamePet" );
 			AddMenu<UITutorialView>( menus, "TutorialView" );
 			var medicalMenu = AddMenu<UIMiniGameMedical>( menus, "MiniGameMedical" );
 			medicalMenu.analyzeTool = Add<UIDragAndDropItemExtended>( "AnalyzeTool", medicalMenu.transform ).gameObject;
-			medicalMenu.medicines = Add<Transform>( "Medicines", medicalMenu.transform ).gameObject;
+			medicalMenu.medicines = Node( "Medicines", medicalMenu.transform ).gameObject;
 			foreach ( string medicine in new[] { "Vaccination", "WormAttack", "EarMites" } )
 				Add<UIDragAndDropItemExtended>( medicine, medicalMenu.medicines.transform );
 			foreach ( Menu menu in menus.menus )

@@ -223,6 +223,15 @@ public class MedicalTests : SceneTest
 		Assert.Equal( ToolSelectionCategory.Medical, UIToolSelection.Instance.Category );
 		Assert.Equal( "MiniGameMedical", UIToolSelection.Instance.PreviousMenuName );
 		Assert.True( UIShutterMask.Instance.IsHiding );
+
+		var item = UIMiniGameMedical.Instance.analyzeTool.GetComponent<UIDragAndDropItemExtended>();
+		Vector3 start = item.transform.position;
+		item.StartDragging();
+		item.transform.position = new Vector3( 1, 2, 3 );
+		medical.StartTreatment();
+		Assert.Equal( MiniGameMedicalState.Treating, medical.CurrentMedicalState );
+		Assert.True( item.transform.position == start );
+		Assert.Null( UIDragAndDropItemExtended.Current );
 	}
 
 	[Fact]
@@ -238,7 +247,7 @@ public class MedicalTests : SceneTest
 		Run( 0.4f );
 		Start<MiniGameOutside>();
 		Assert.True( cat.transform.position == box.position );
-		Assert.True( cat.transform.rotation == Quaternion.Euler( box.eulerAngles + new Vector3( 0, 180, 0 ) ) );
+		Assert.True( cat.transform.rotation == Quaternion.Euler( box.rotation.eulerAngles + new Vector3( 0, 180, 0 ) ) );
 		Assert.Equal( CatState.CatBox, cat.State );
 
 		cat.SetState( CatState.Wander );

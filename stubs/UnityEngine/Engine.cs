@@ -113,24 +113,14 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log( object message ) { Console.Error.WriteLine( message ); }
-
 		public static void LogWarning( object message ) { Console.Error.WriteLine( "Warning: " + message ); }
-
-		public static void LogError( object message ) { Console.Error.WriteLine( "Error: " + message ); }
 	}
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 1280;
+		public static int width { get { return 1280; } }
 
-		public static int height { get; private set; } = 720;
-
-		public static void SetResolution( int width, int height, bool fullscreen )
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
+		public static int height { get { return 720; } }
 	}
 
 	public struct Ray
@@ -287,8 +277,6 @@ namespace UnityEngine
 		public bool GetBool( string name ) { bool value; return parameters.TryGetValue( name, out value ) && value; }
 
 		public void SetTrigger( string name ) { parameters[name] = true; }
-
-		public void ResetTrigger( string name ) { parameters[name] = false; }
 	}
 
 	public class AudioClip : Object
@@ -323,8 +311,6 @@ namespace UnityEngine
 
 		public static void SetInt( string key, int value ) { ints[key] = value; }
 
-		public static bool HasKey( string key ) { return ints.ContainsKey( key ); }
-
 		public static void DeleteAll() { ints.Clear(); }
 
 		public static void Save() { }
@@ -351,17 +337,9 @@ namespace UnityEngine
 	{
 	}
 
-	public class PropertyAttribute : Attribute
-	{
-	}
-
-	public class HeaderAttribute : PropertyAttribute
+	[AttributeUsage( AttributeTargets.Field )]
+	public sealed class HeaderAttribute : Attribute
 	{
 		public HeaderAttribute( string header ) { }
-	}
-
-	public class TooltipAttribute : PropertyAttribute
-	{
-		public TooltipAttribute( string tooltip ) { }
 	}
 }

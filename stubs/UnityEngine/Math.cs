@@ -11,19 +11,12 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Sign( float f ) { return f >= 0f ? 1f : -1f; }
-		public static float Abs( float f ) { return Math.Abs( f ); }
 		public static float Sqrt( float f ) { return (float)Math.Sqrt( f ); }
-		public static float Min( float a, float b ) { return a < b ? a : b; }
-		public static float Max( float a, float b ) { return a > b ? a : b; }
-		public static int Min( int a, int b ) { return a < b ? a : b; }
-		public static int Max( int a, int b ) { return a > b ? a : b; }
 		public static float Clamp( float value, float min, float max ) { return value < min ? min : value > max ? max : value; }
 		public static int Clamp( int value, int min, int max ) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01( float value ) { return Clamp( value, 0f, 1f ); }
-		public static float Lerp( float a, float b, float t ) { return a + ( b - a ) * Clamp01( t ); }
 		public static int RoundToInt( float f ) { return (int)Math.Round( f, MidpointRounding.ToEven ); }
 		public static int FloorToInt( float f ) { return (int)Math.Floor( f ); }
-		public static bool Approximately( float a, float b ) { return Abs( b - a ) < Max( 1e-6f * Max( Abs( a ), Abs( b ) ), 1e-5f ); }
 	}
 
 	public struct Vector2
@@ -67,7 +60,6 @@ namespace UnityEngine
 		public static float Dot( Vector3 a, Vector3 b ) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross( Vector3 a, Vector3 b ) { return new Vector3( a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x ); }
 		public static Vector3 Scale( Vector3 a, Vector3 b ) { return new Vector3( a.x * b.x, a.y * b.y, a.z * b.z ); }
-		public static float Distance( Vector3 a, Vector3 b ) { return ( a - b ).magnitude; }
 
 		public static Vector3 operator +( Vector3 a, Vector3 b ) { return new Vector3( a.x + b.x, a.y + b.y, a.z + b.z ); }
 		public static Vector3 operator -( Vector3 a, Vector3 b ) { return new Vector3( a.x - b.x, a.y - b.y, a.z - b.z ); }
@@ -146,12 +138,6 @@ namespace UnityEngine
 		public static Quaternion Inverse( Quaternion q ) { return new Quaternion( -q.x, -q.y, -q.z, q.w ); }
 
 		public static float Dot( Quaternion a, Quaternion b ) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
-
-		public static float Angle( Quaternion a, Quaternion b )
-		{
-			float dot = Math.Min( Math.Abs( Dot( a, b ) ), 1f );
-			return dot > 0.999999f ? 0f : (float)Math.Acos( dot ) * 2f * Mathf.Rad2Deg;
-		}
 
 		public static Quaternion LookRotation( Vector3 forward ) { return LookRotation( forward, Vector3.up ); }
 
@@ -280,7 +266,6 @@ namespace UnityEngine
 		public int value { get; set; }
 
 		public static implicit operator LayerMask( int value ) { return new LayerMask { value = value }; }
-		public static implicit operator int( LayerMask mask ) { return mask.value; }
 	}
 
 	public struct Keyframe

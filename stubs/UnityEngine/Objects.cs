@@ -92,8 +92,6 @@ namespace UnityEngine
 
 		public Component GetComponent( Type type ) { return components.Find( c => type.IsInstanceOfType( c ) && c ); }
 
-		public T[] GetComponents<T>() where T : class { return components.FindAll( c => c is T && c ).ConvertAll( c => (T)(object)c ).ToArray(); }
-
 		public T GetComponentInParent<T>() where T : class
 		{
 			for ( Transform t = transform; t != null; t = t.parent )
@@ -102,14 +100,6 @@ namespace UnityEngine
 				if ( found != null ) return found;
 			}
 			return null;
-		}
-
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T found = GetComponent<T>();
-			for ( int i = 0; found == null && i < transform.childCount; ++i )
-				found = transform.GetChild( i ).gameObject.GetComponentInChildren<T>();
-			return found;
 		}
 
 		public void SetActive( bool value )
@@ -167,11 +157,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
-		public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
-
 		public T GetComponentInParent<T>() where T : class { return gameObject.GetComponentInParent<T>(); }
-
-		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 
 		public void SendMessage( string methodName, object value = null ) { gameObject.SendMessage( methodName, value ); }
 
@@ -214,8 +200,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine( Coroutine coroutine ) { if ( coroutine != null ) coroutine.done = true; }
-
-		public void StopAllCoroutines() { EngineLoop.coroutines.ForEach( c => { if ( c.owner == this ) c.done = true; } ); }
 
 		internal void Activate()
 		{
@@ -319,13 +303,7 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse( parent.rotation ) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler( value ); } }
-
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint( Vector3 point ) { return position + rotation * Vector3.Scale( lossyScale, point ); }
 
