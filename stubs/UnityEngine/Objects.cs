@@ -138,7 +138,6 @@ namespace UnityEngine
 		internal override void OnDestroyed()
 		{
 			for ( int i = transform.childCount - 1; i >= 0; --i ) Destroy( transform.GetChild( i ).gameObject );
-			if ( activeInHierarchy ) PropagateActive( false );
 			foreach ( Component c in components.ToArray() ) c.OnDestroyed();
 			transform.SetParent( null );
 			base.OnDestroyed();
