@@ -141,6 +141,7 @@ namespace CatHotel.MiniGames
             cachedTarget.Animation.EnableNervous(false);
 
             SetMedicalState(MiniGameMedicalState.None);
+            TutorialManager.Instance.onTutorialStepChanged -= HandleTutorialStepChangedEvent;
             base.OnExit(target);
         }
 
@@ -552,8 +553,9 @@ namespace CatHotel.MiniGames
 
         void ShowFirstTutorial()
         {
-            // This handler is added each time the first tutorial is shown and is never removed
-            // here.
+            // The handler is added once, however often the first tutorial is shown; leaving the
+            // game removes it.
+            TutorialManager.Instance.onTutorialStepChanged -= HandleTutorialStepChangedEvent;
             TutorialManager.Instance.onTutorialStepChanged += HandleTutorialStepChangedEvent;
 
             var room = DecorationManager.Instance.Medicalroom;

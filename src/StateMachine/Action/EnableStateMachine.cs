@@ -33,6 +33,7 @@ namespace StateMachine.Action
 			GameObject go = (GameObject)this.gameObject.Value;
 	
 			StateMachineBehaviour[] stateMachineBehaviours = go.GetComponents<StateMachineBehaviour> ();
+			behaviour = null;
 
 			if (stateMachineBehaviours != null && stateMachineBehaviours.Length > 0) {
 				// The first component is the default pick; when it is the only one, its group is

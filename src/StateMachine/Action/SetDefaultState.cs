@@ -33,6 +33,7 @@ namespace StateMachine.Action
             GameObject go = (GameObject)this.gameObject.Value;
 
             StateMachineBehaviour[] stateMachineBehaviours = go.GetComponents<StateMachineBehaviour>();
+            behaviour = null;
 
             if (stateMachineBehaviours != null && stateMachineBehaviours.Length > 0)
             {
