@@ -15,7 +15,7 @@ namespace elbeRo
 		{
 			// E.g. y = 1.5 gives -1500; the short cast wraps values beyond ±32767, so |y| above
 			// about 32.7 flips the order.
-			renderer.sortingOrder = (int)(short)( -renderer.transform.position.y * RendererExtension.scale );
+			renderer.sortingOrder = (short)( -renderer.transform.position.y * RendererExtension.scale );
 		}
 		
 		public static void UpdateSortingOrderByPosition( this IList<Renderer> renderers )

@@ -440,8 +440,7 @@ namespace CatHotel.MiniGames
 
         public override MiniGameStartError CheckStart(IMiniGameTarget target, object context = null)
         {
-            // An empty flag set means the mini-game may start.
-            var error = (MiniGameStartError)0;
+            var error = MiniGameStartError.None;
             if (target is CatAgent catAgent)
             {
                 var energyChange = valueChanges.GetValue(CatPropertyType.Energy);

@@ -84,8 +84,8 @@ namespace elbeRo.Database
 		public AssetRef( T asset )
 		{
 			this.asset = asset;
-			// The bool cast uses Unity's null test, so a destroyed asset stores InvalidId too.
-			this.id = (bool)asset ? asset.Id : IdAsset.InvalidId;
+			// The bool test is Unity's null test, so a destroyed asset stores InvalidId too.
+			this.id = asset ? asset.Id : IdAsset.InvalidId;
 		}
 		
 		// construct a reference from a guid string

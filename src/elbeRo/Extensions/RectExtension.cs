@@ -24,7 +24,7 @@ namespace elbeRo.Extensions
 				
 			default:
 				// Any index outside 0..3 yields the origin.
-				return (Vector2)Vector3.zero;
+				return Vector2.zero;
 			}
 		}
 

@@ -110,7 +110,7 @@ namespace elbeRo.Extensions
 					if ( ( w & 1 ) == 1 ) { w++; }
 					if ( ( h & 1 ) == 1 ) { h++; }
 
-					float aspectRatio = (float)w / (float)h;
+					float aspectRatio = (float)w / h;
 					// Height is kept; e.g. a 34x20 sprite at height 100 gets width 170.
 					sprite.width = Mathf.FloorToInt( sprite.height * aspectRatio );
 				}
