@@ -385,15 +385,13 @@ namespace CatHotel.MiniGames
                     // message once; completion waits until that message is closed.
                     if (!TutorialManager.Instance.WatchedTreatmentTutorial && cachedTarget.Record.HealthStatus != CatHealthType.Healthy)
                     {
-                        var messageBox = UIMentorMessageBox.Instance;
-
-                        Action localizedEvent = delegate
+                        Action onClose = delegate
                         {
                             TutorialManager.Instance.WatchedTreatmentTutorial = true;
                             SetMedicalState(MiniGameMedicalState.Complete);
                         };
 
-                        messageBox.Show(Localizer.Get("Tutorial.Message.Sickness.5"), 1, false, localizedEvent, null, null);
+                        UIMentorMessageBox.Instance.Show(Localizer.Get("Tutorial.Message.Sickness.5"), 1, false, onClose, null, null);
 
                         return;
                     }
@@ -583,7 +581,7 @@ namespace CatHotel.MiniGames
         {
             var messageBox = UIMentorMessageBox.Instance;
 
-            Action localizedEvent = delegate
+            Action onDone = delegate
             {
                 messageBox.ShowNewMessage(Localizer.Get("Tutorial.Message.Intro.3"), 1, false, delegate
                 {
@@ -593,7 +591,7 @@ namespace CatHotel.MiniGames
             };
 
             // The check-in step opens only after the second mentor message is closed.
-            messageBox.Show(Localizer.Get("Tutorial.Message.Intro.1").Substitute("{MENTORNAME}", Localizer.Get("Mentor.Name")), 1, false, null, null, localizedEvent);
+            messageBox.Show(Localizer.Get("Tutorial.Message.Intro.1").Substitute("{MENTORNAME}", Localizer.Get("Mentor.Name")), 1, false, null, null, onDone);
         }
     }
 }
