@@ -53,7 +53,7 @@ namespace elbeRo.Social
 
                 // Both the manager's own state and the plugin's local user must agree; either one
                 // alone reports false.
-                return m_state == AbstractSocialPlatformManager<GPGSSocialPlatformManager>.State.Authenticated && auth;
+                return m_state == State.Authenticated && auth;
             }
         }
 
